@@ -5,7 +5,6 @@ using System.Collections.Generic;
 using System.Threading.Tasks;
 using Peach.Core.ApiGenerator.Client;
 using Pelbenor.PelbeNorApi.Models;
-using Peach.Core.ApiGenerator.Client.Core;
 
 namespace Pelbenor.PelbeNorApi.V1Api
 {

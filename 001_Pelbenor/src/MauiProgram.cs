@@ -1,0 +1,25 @@
+using Pelbenor.Models;
+using Pelbenor.Views.Driver;
+using Pelbenor.Views.Vehicles;
+using Prism.Navigation;
+
+namespace Pelbenor;
+
+public static class MauiProgram
+{
+	/// <summary>
+	/// Called by the platform: the window opens on a NavigationPage whose first page is LoginPage.
+	/// </summary>
+	public static MauiApp CreateMauiApp()
+	{
+		var builder = MauiApp.CreateBuilder();
+		builder.UseMauiApp<App>();
+		builder.Services.AddSingleton<IDataService, DataService>();
+		builder.Services.AddNavigation(services => "LoginPage")
+			.RegisterForNavigation<LoginPage, LoginViewModel>()
+			.RegisterForNavigation<DriverHomePage, DriverHomeViewModel>()
+			.RegisterForNavigation<CheckListPage, ChecklistViewModel>()
+			.RegisterForNavigation<VehicleFuelLogPage, VehicleFuelViewModel>();
+		return builder.Build();
+	}
+}
