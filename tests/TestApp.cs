@@ -1,23 +1,64 @@
+extern alias server;
+
+using server::FleetServer;
+using Microsoft.AspNetCore.Builder;
+using Microsoft.Extensions.DependencyInjection;
 using Pelbenor.Platform;
+using Pelbenor.Utilities;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 namespace Pelbenor.Tests;
 
 /// <summary>
-/// Starts the app as the phone does, on the platform stand-in, and waits on the effects of its async commands.
+/// Starts the app as the phone does, on the platform stand-in, against a fleet web service stand-in on loopback,
+/// and acts on its pages as a user would.
 /// </summary>
 public static class TestApp
 {
-    public static Window Start(bool clearStorage = true)
+    private static readonly Lazy<WebApplication> Server = new(() =>
     {
+        var server = FleetService.Create("http://127.0.0.1:0");
+        server.StartAsync().Wait();
+        return server;
+    });
+
+    private static Dictionary<string, Company> Companies => Server.Value.Services.GetRequiredService<Dictionary<string, Company>>();
+
+    public static Company Demo => Companies["demo"];
+
+    /// <summary>
+    /// A fresh start has the server's seed data anew and empty storage; a restart keeps both.
+    /// </summary>
+    public static Window Start(bool fresh = true)
+    {
+        // The app's commands are async void; without this xunit would wait on those that await an alert.
+        SynchronizationContext.SetSynchronizationContext(null);
         PhonePlatform.Install();
-        if (clearStorage)
+        if (fresh)
+        {
+            Companies["demo"] = FleetService.Seed()["demo"];
             Preferences.Clear();
+            Preferences.Set(MobiConstants.SERVER_URL, Server.Value.Urls.First() + "/{0}/");
+        }
         return PhonePlatform.Start();
     }
 
     public static Page CurrentPage(this Window window) => ((NavigationPage)window.Page).CurrentPage;
+
+    public static Page SignIn(this Window window, string username, string password, string companyCode = "demo")
+    {
+        var login = window.CurrentPage();
+        login.FindByName<Entry>("EntryCompanyCode").Text = companyCode;
+        login.FindByName<Entry>("EntryUsername").Text = username;
+        login.FindByName<Entry>("EntryPassword").Text = password;
+        login.Click("Login");
+        WaitFor(() => window.CurrentPage() != login);
+        return window.CurrentPage();
+    }
+
+    public static void Click(this Element root, string text) =>
+        ((IButtonController)root.GetVisualTreeDescendants().OfType<Button>().Single(b => b.Text == text)).SendClicked();
 
     public static void WaitFor(Func<bool> condition)
     {
@@ -28,4 +69,9 @@ public static class TestApp
             Thread.Sleep(20);
         }
     }
+
+    /// <summary>
+    /// For a command whose only effect is an alert, which is never shown without a platform.
+    /// </summary>
+    public static void Settle() => Thread.Sleep(700);
 }

@@ -1,5 +1,6 @@
 using Microsoft.Maui.Controls;
 using Pelbenor.PelbeNorApi.V1Api;
+using Pelbenor.Utilities;
 using Pelbenor.Views.Driver;
 using Prism.AppModel;
 using Prism.Commands;
@@ -33,7 +34,7 @@ namespace Pelbenor.Models
             // SetCompanyCode is called; any API call before then throws.
             if (!string.IsNullOrWhiteSpace(dataService.CompanyCode)) 
             { 
-                Api = new V1ApiClient("https://" + DataService.CompanyCode + ".fleetserver.example/");
+                Api = new V1ApiClient(ServerUrl());
             }
 
         }
@@ -41,9 +42,15 @@ namespace Pelbenor.Models
         public void SetCompanyCode(string code)
         {
             DataService.CompanyCode = code;
+            Preferences.Set(MobiConstants.COMPANY_CODE, code);
             // Replaces the client on this view model only; others created earlier keep their old
             // Api.
-            Api = new V1ApiClient("https://" + DataService.CompanyCode + ".fleetserver.example/");
+            Api = new V1ApiClient(ServerUrl());
+        }
+
+        private string ServerUrl()
+        {
+            return string.Format(Preferences.Get(MobiConstants.SERVER_URL, "https://{0}.fleetserver.example/"), DataService.CompanyCode);
         }
 
         public bool CanShowPassword { get => canShowPassword; set => SetProperty(ref canShowPassword, value); }

@@ -47,9 +47,9 @@ namespace Pelbenor.Models
         public void Clear()
         {
             // CompanyCode is kept so the next login form is prefilled.
-            Preferences.Clear("UserType");
-            Preferences.Clear("UserData");
-            Preferences.Clear("UserId");
+            Preferences.Remove("UserType");
+            Preferences.Remove("UserData");
+            Preferences.Remove("UserId");
             Admin = null;
             Driver = null;
         }

@@ -12,6 +12,10 @@ namespace Pelbenor.Utilities
         public const string EMAIL = "Email";
         public const string USER_ID = "UserId";
         public const string COMPANY_CODE = "CompanyCode";
+        /// <summary>
+        /// The fleet web service's address, with {0} for the company code.
+        /// </summary>
+        public const string SERVER_URL = "ServerUrl";
 
     }
 }
