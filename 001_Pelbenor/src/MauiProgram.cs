@@ -26,6 +26,7 @@ public static class MauiProgram
 			.RegisterForNavigation<LoginPage, LoginViewModel>()
 			.RegisterForNavigation<DriverHomePage, DriverHomeViewModel>()
 			.RegisterForNavigation<AdminHomePage, BaseViewModel>()
+			.RegisterForNavigation<ScannerPage, BaseViewModel>()
 			.RegisterForNavigation<CheckListPage, ChecklistViewModel>()
 			.RegisterForNavigation<VehicleFuelLogPage, VehicleFuelViewModel>();
 		return builder.Build();

@@ -1,0 +1,100 @@
+using System.Text;
+using Pelbenor.Models;
+using Pelbenor.PelbeNorApi.Models;
+using Pelbenor.Views.Driver;
+using Pelbenor.Views.Vehicles;
+
+namespace Pelbenor.Tests;
+
+public class DriverHomeTests
+{
+    private static string Disc(string registration) =>
+        $"%MVL1CC44%0159%4025T0GW%1%4025055RSCH%{registration}%VRN123%Bakkie%FORD%RANGER%Silver%ADMFB3CD701054321%ENG1234%2027-02-28%";
+
+    private static Button Button(Page page, string text) => page.GetVisualTreeDescendants().OfType<Button>().Single(b => b.Text == text);
+
+    private static bool Shows(Page page, string text) => page.GetVisualTreeDescendants().OfType<Label>().Any(l => l.Text == text && l.IsVisible);
+
+    [Fact]
+    public void DriverWithAVehicleSeesItAndMayUseChecklistAndFuelLog()
+    {
+        var page = TestApp.Start().SignIn("thabo@demo.example", "driver1");
+        TestApp.WaitFor(() => Shows(page, "CA 123-456"));
+
+        Assert.True(Shows(page, "Mokoena") && Shows(page, "8001015009087") && Shows(page, "2028-03-31"));
+        Assert.True(Shows(page, "AHTBB3CD502012345") && Shows(page, "2027-06-30"));
+        Assert.True(page.FindByName<Border>("Vehicle").IsVisible);
+        Assert.True(Button(page, "CHECK LIST").IsEnabled && Button(page, "FUEL LOG").IsEnabled);
+    }
+
+    [Fact]
+    public void DriverWithoutAVehicleMayNotUseChecklistOrFuelLog()
+    {
+        var page = TestApp.Start().SignIn("lerato@demo.example", "driver2");
+        TestApp.Settle();
+
+        Assert.False(page.FindByName<Border>("Vehicle").IsVisible);
+        Assert.False(Button(page, "CHECK LIST").IsEnabled || Button(page, "FUEL LOG").IsEnabled);
+    }
+
+    [Fact]
+    public async Task ScanningAKnownDiscLinksAndShowsTheVehicle()
+    {
+        var window = TestApp.Start();
+        var home = window.SignIn("lerato@demo.example", "driver2");
+        var viewModel = (DriverHomeViewModel)home.BindingContext;
+        TestApp.Settle();
+
+        home.Click("DRIVE VEHICLE");
+        TestApp.WaitFor(() => window.CurrentPage() is ScannerPage);
+        viewModel.DataService.OnBarcodeScanned("Pdf417", Encoding.UTF8.GetBytes(Disc("CA 765-432")));
+
+        TestApp.WaitFor(() => window.CurrentPage() == home && Shows(home, "CA 765-432"));
+        Assert.True(Button(home, "CHECK LIST").IsEnabled);
+        Assert.Equal("CA 765-432", (await viewModel.Api.GetDriverVehicle(viewModel.Driver)).Registration);
+    }
+
+    [Fact]
+    public async Task ScanningAnUnknownRegistrationLeavesTheVehicle()
+    {
+        var window = TestApp.Start();
+        var home = window.SignIn("thabo@demo.example", "driver1");
+        var viewModel = (DriverHomeViewModel)home.BindingContext;
+        TestApp.WaitFor(() => viewModel.Vehicle != null);
+
+        home.Click("DRIVE VEHICLE");
+        TestApp.WaitFor(() => window.CurrentPage() is ScannerPage);
+        viewModel.DataService.OnBarcodeScanned("Pdf417", Encoding.UTF8.GetBytes(Disc("ZZ 000-000")));
+        TestApp.WaitFor(() => window.CurrentPage() == home);
+        TestApp.Settle();
+
+        Assert.Equal("CA 123-456", viewModel.Vehicle.Registration);
+        Assert.Equal("CA 123-456", (await viewModel.Api.GetDriverVehicle(viewModel.Driver)).Registration);
+    }
+
+    [Fact]
+    public void HomeCommandReturnsToDriverHomeAndDoesNothingThere()
+    {
+        var window = TestApp.Start();
+        var home = window.SignIn("thabo@demo.example", "driver1");
+        ((BaseViewModel)home.BindingContext).NaviagateToClubsScreenCommand.Execute(null);
+        Assert.Equal(2, window.Page.Navigation.NavigationStack.Count);
+
+        home.Click("FUEL LOG");
+        TestApp.WaitFor(() => window.CurrentPage() is VehicleFuelLogPage);
+        ((BaseViewModel)window.CurrentPage().BindingContext).NaviagateToClubsScreenCommand.Execute(null);
+
+        TestApp.WaitFor(() => window.CurrentPage() is DriverHomePage);
+    }
+
+    [Theory]
+    [InlineData(-1, "OrangeRed")]
+    [InlineData(10, "LightYellow")]
+    [InlineData(60, "Black")]
+    public void DriverExpiryColorByDaysLeft(int days, string color)
+    {
+        var viewModel = new DriverHomeViewModel(null, new DataService { Driver = new Driver { ExpiryDate = DateTime.Now.AddDays(days) } });
+
+        Assert.Equal(typeof(Colors).GetField(color).GetValue(null), viewModel.DriverExpiryColor);
+    }
+}
