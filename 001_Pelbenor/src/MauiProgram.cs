@@ -28,7 +28,8 @@ public static class MauiProgram
 			.RegisterForNavigation<AdminHomePage, BaseViewModel>()
 			.RegisterForNavigation<ScannerPage, BaseViewModel>()
 			.RegisterForNavigation<CheckListPage, ChecklistViewModel>()
-			.RegisterForNavigation<VehicleFuelLogPage, VehicleFuelViewModel>();
+			.RegisterForNavigation<VehicleFuelLogPage, VehicleFuelViewModel>()
+			.RegisterForNavigation<AddFuelPage, AddVehicleFuelViewModel>();
 		return builder.Build();
 	}
 }

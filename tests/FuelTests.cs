@@ -1,0 +1,113 @@
+using Pelbenor.Models;
+using Pelbenor.PelbeNorApi.Models;
+using Pelbenor.Popups;
+using Pelbenor.Views.Vehicles;
+
+namespace Pelbenor.Tests;
+
+public class FuelTests
+{
+    /// <summary>
+    /// A driver with a vehicle opens FUEL LOG; its history is loaded.
+    /// </summary>
+    private static (Window, Page, VehicleFuelViewModel) OpenFuelLog()
+    {
+        var window = TestApp.Start();
+        var home = window.SignIn("thabo@demo.example", "driver1");
+        TestApp.WaitFor(() => ((DriverHomeViewModel)home.BindingContext).Vehicle != null);
+        home.Click("FUEL LOG");
+        TestApp.WaitFor(() => window.CurrentPage() is VehicleFuelLogPage);
+        var page = window.CurrentPage();
+        var viewModel = (VehicleFuelViewModel)page.BindingContext;
+        TestApp.WaitFor(() => !viewModel.IsBusy);
+        return (window, page, viewModel);
+    }
+
+    private static (Page, AddVehicleFuelViewModel) FillUp(Window window, Page fuelLog)
+    {
+        ((IMenuItemController)fuelLog.ToolbarItems.Single(t => t.Text == "Fill Up")).Activate();
+        TestApp.WaitFor(() => window.CurrentPage() is AddFuelPage);
+        var page = window.CurrentPage();
+        var viewModel = (AddVehicleFuelViewModel)page.BindingContext;
+        TestApp.WaitFor(() => !viewModel.IsBusy);
+        return (page, viewModel);
+    }
+
+    private static T Choose<T>(Page page, string choice) where T : Element
+    {
+        ((TapGestureRecognizer)page.FindByName<Border>(choice).GestureRecognizers[0]).Command.Execute(null);
+        return page.LogicalChildren.OfType<T>().Single();
+    }
+
+    private static void Pick(Element popup, object item)
+    {
+        popup.FindByName<CollectionView>("lstSupplier").SelectedItem = item;
+        popup.Click("Done");
+    }
+
+    private static void EnterReadings(Page page, string closingKM, string litres, string amount)
+    {
+        page.FindByName<Entry>("EntryClosingKM").Text = closingKM;
+        page.FindByName<Entry>("EntryLitres").Text = litres;
+        page.FindByName<Entry>("EntryAmount").Text = amount;
+        page.Click("Save");
+    }
+
+    [Fact]
+    public void FuelLogShowsTheVehicleNewestFirst()
+    {
+        var (_, page, viewModel) = OpenFuelLog();
+
+        Assert.Equal([3, 2, 1], viewModel.Items.Select(f => f.ID));
+        Assert.Contains(page.GetVisualTreeDescendants().OfType<Label>(), l => l.Text == "CA 123-456");
+    }
+
+    [Fact]
+    public void FillingUpFromASupplierAddsALogTheFuelLogShows()
+    {
+        var (window, fuelLog, fuelViewModel) = OpenFuelLog();
+        var (page, viewModel) = FillUp(window, fuelLog);
+        var suppliers = Choose<SelectSupplierPage>(page, "SupplierChoice");
+        Pick(suppliers, suppliers.Suppliers.Single(s => s.SupplierName == "Engen Highway"));
+        Assert.False(viewModel.IsBowser);
+
+        EnterReadings(page, "120900", "40.5", "950.25");
+
+        TestApp.WaitFor(() => window.CurrentPage() == fuelLog && fuelViewModel.Items.Count == 4 && !fuelViewModel.IsBusy);
+        var added = fuelViewModel.Items[0];
+        Assert.Equal((2, 1, 1, 120500, 120900, 40.5m, 950.25m, null), (added.SupplierID, added.VehicleID, added.DriverID, added.OpeningKM, added.ClosingKM, added.Litres, added.Amount, added.BowserUsageID));
+    }
+
+    [Fact]
+    public void FillingUpFromABowserSendsTheBowserUsage()
+    {
+        var (window, fuelLog, _) = OpenFuelLog();
+        var (page, viewModel) = FillUp(window, fuelLog);
+        var suppliers = Choose<SelectSupplierPage>(page, "SupplierChoice");
+        Pick(suppliers, suppliers.Suppliers[0]);
+        Assert.True(page.FindByName<Border>("BowserChoice").IsVisible);
+        var bowsers = Choose<SelectBowserPage>(page, "BowserChoice");
+        Pick(bowsers, bowsers.Bowsers.Single(b => b.Name == "Site Tank"));
+
+        EnterReadings(page, "120800", "30", "690");
+
+        TestApp.WaitFor(() => window.CurrentPage() == fuelLog);
+        var usage = TestApp.Demo.BowserUsages.Single();
+        Assert.Equal((2, 1, 120800, 30m, 690m), (usage.BowsersID, usage.VehiclesID, usage.ODO_Reading, usage.Litres, usage.Amount));
+        Assert.Equal(usage.ID, TestApp.Demo.FuelLogs.Single(f => f.ID == 5).BowserUsageID);
+    }
+
+    [Fact]
+    public void SupplierPopupListsBowserFirstAndSearchFilters()
+    {
+        var (window, fuelLog, _) = OpenFuelLog();
+        var (page, _) = FillUp(window, fuelLog);
+        var popup = Choose<SelectSupplierPage>(page, "SupplierChoice");
+        var list = popup.FindByName<CollectionView>("lstSupplier");
+        Assert.Equal(["Bowser", "Shell Main Road", "Engen Highway"], ((IEnumerable<Supplier>)list.ItemsSource).Select(s => s.SupplierName));
+
+        popup.GetVisualTreeDescendants().OfType<SearchBar>().Single().Text = "road";
+
+        Assert.Equal(["Shell Main Road"], ((IEnumerable<Supplier>)list.ItemsSource).Select(s => s.SupplierName));
+    }
+}
