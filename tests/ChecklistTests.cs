@@ -7,20 +7,10 @@ namespace Pelbenor.Tests;
 
 public class ChecklistTests
 {
-    /// <summary>
-    /// A driver with a vehicle opens CHECK LIST; the templates are loaded.
-    /// </summary>
     private static (Window, Page, ChecklistViewModel) OpenChecklist()
     {
-        var window = TestApp.Start();
-        var home = window.SignIn("thabo@demo.example", "driver1");
-        TestApp.WaitFor(() => ((DriverHomeViewModel)home.BindingContext).Vehicle != null);
-        home.Click("CHECK LIST");
-        TestApp.WaitFor(() => window.CurrentPage() is CheckListPage);
-        var page = window.CurrentPage();
-        var viewModel = (ChecklistViewModel)page.BindingContext;
-        TestApp.WaitFor(() => !viewModel.IsBusy);
-        return (window, page, viewModel);
+        var (window, page) = TestApp.OpenFromDriverHome("CHECK LIST");
+        return (window, Assert.IsType<CheckListPage>(page), (ChecklistViewModel)page.BindingContext);
     }
 
     private static SelectChecklistPage OpenTemplates(Page page)

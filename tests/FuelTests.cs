@@ -7,20 +7,10 @@ namespace Pelbenor.Tests;
 
 public class FuelTests
 {
-    /// <summary>
-    /// A driver with a vehicle opens FUEL LOG; its history is loaded.
-    /// </summary>
     private static (Window, Page, VehicleFuelViewModel) OpenFuelLog()
     {
-        var window = TestApp.Start();
-        var home = window.SignIn("thabo@demo.example", "driver1");
-        TestApp.WaitFor(() => ((DriverHomeViewModel)home.BindingContext).Vehicle != null);
-        home.Click("FUEL LOG");
-        TestApp.WaitFor(() => window.CurrentPage() is VehicleFuelLogPage);
-        var page = window.CurrentPage();
-        var viewModel = (VehicleFuelViewModel)page.BindingContext;
-        TestApp.WaitFor(() => !viewModel.IsBusy);
-        return (window, page, viewModel);
+        var (window, page) = TestApp.OpenFromDriverHome("FUEL LOG");
+        return (window, Assert.IsType<VehicleFuelLogPage>(page), (VehicleFuelViewModel)page.BindingContext);
     }
 
     private static (Page, AddVehicleFuelViewModel) FillUp(Window window, Page fuelLog)

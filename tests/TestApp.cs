@@ -3,6 +3,7 @@ extern alias server;
 using server::FleetServer;
 using Microsoft.AspNetCore.Builder;
 using Microsoft.Extensions.DependencyInjection;
+using Pelbenor.Models;
 using Pelbenor.Platform;
 using Pelbenor.Utilities;
 
@@ -55,6 +56,21 @@ public static class TestApp
         login.Click("Login");
         WaitFor(() => window.CurrentPage() != login);
         return window.CurrentPage();
+    }
+
+    /// <summary>
+    /// A driver with a vehicle signs in and opens a page from the driver home; the page's items are loaded.
+    /// </summary>
+    public static (Window, Page) OpenFromDriverHome(string button)
+    {
+        var window = Start();
+        var home = window.SignIn("thabo@demo.example", "driver1");
+        WaitFor(() => ((DriverHomeViewModel)home.BindingContext).Vehicle != null);
+        home.Click(button);
+        WaitFor(() => window.CurrentPage() != home);
+        var page = window.CurrentPage();
+        WaitFor(() => !((BaseViewModel)page.BindingContext).IsBusy);
+        return (window, page);
     }
 
     public static void Click(this Element root, string text) =>
