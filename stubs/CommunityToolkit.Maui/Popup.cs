@@ -6,7 +6,7 @@ using CommunityToolkit.Maui.Core;
 
 namespace CommunityToolkit.Maui.Core
 {
-    public record PopupClosedEventArgs(object Result, bool WasDismissedByTappingOutsideOfPopup);
+    public record PopupClosedEventArgs(object Result);
 }
 
 namespace CommunityToolkit.Maui.Views
@@ -22,7 +22,7 @@ namespace CommunityToolkit.Maui.Views
         public Task CloseAsync(object result = null)
         {
             (Parent as Page)?.RemoveLogicalChild(this);
-            Closed?.Invoke(this, new PopupClosedEventArgs(result, false));
+            Closed?.Invoke(this, new PopupClosedEventArgs(result));
             closed.TrySetResult(result);
             return Task.CompletedTask;
         }
