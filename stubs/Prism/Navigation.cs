@@ -40,11 +40,11 @@ public record ViewRegistration(string Name, Type View, Type ViewModel);
 
 public static class NavigationRegistration
 {
-    public static IServiceCollection RegisterForNavigation<TView, TViewModel>(this IServiceCollection services, string name = null)
+    public static IServiceCollection RegisterForNavigation<TView, TViewModel>(this IServiceCollection services)
         where TView : Page where TViewModel : class
     {
         services.AddTransient<TView>().AddTransient<TViewModel>();
-        return services.AddSingleton(new ViewRegistration(name ?? typeof(TView).Name, typeof(TView), typeof(TViewModel)));
+        return services.AddSingleton(new ViewRegistration(typeof(TView).Name, typeof(TView), typeof(TViewModel)));
     }
 
     /// <summary>
