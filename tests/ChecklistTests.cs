@@ -25,7 +25,8 @@ public class ChecklistTests
         var popup = OpenTemplates(page);
         popup.FindByName<CollectionView>("lstSupplier").SelectedItem = popup.CheckListTemplates.Single(t => t.Name == name);
         popup.Click("Done");
-        TestApp.WaitFor(() => viewModel.CheckList?.CheckListTemplateGroups != null);
+        // The server's copy is set first, and its groups sorted after.
+        TestApp.WaitFor(() => viewModel.CheckList?.CheckListTemplateGroups is { } groups && groups.SequenceEqual(groups.OrderBy(g => g.GroupOrder)));
     }
 
     private static void EnterBasics(Page page, string odo, string direction)

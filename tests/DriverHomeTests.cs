@@ -19,10 +19,10 @@ public class DriverHomeTests
     public void DriverWithAVehicleSeesItAndMayUseChecklistAndFuelLog()
     {
         var page = TestApp.Start().SignIn("thabo@demo.example", "driver1");
-        TestApp.WaitFor(() => Shows(page, "CA 123-456"));
+        TestApp.WaitFor(() => Shows(page, "2027-06-30"));
 
         Assert.True(Shows(page, "Mokoena") && Shows(page, "8001015009087") && Shows(page, "2028-03-31"));
-        Assert.True(Shows(page, "AHTBB3CD502012345") && Shows(page, "2027-06-30"));
+        Assert.True(Shows(page, "CA 123-456") && Shows(page, "AHTBB3CD502012345"));
         Assert.True(page.FindByName<Border>("Vehicle").IsVisible);
         Assert.True(Button(page, "CHECK LIST").IsEnabled && Button(page, "FUEL LOG").IsEnabled);
     }
@@ -49,8 +49,8 @@ public class DriverHomeTests
         TestApp.WaitFor(() => window.CurrentPage() is ScannerPage);
         viewModel.DataService.OnBarcodeScanned("Pdf417", Encoding.UTF8.GetBytes(Disc("CA 765-432")));
 
-        TestApp.WaitFor(() => window.CurrentPage() == home && Shows(home, "CA 765-432"));
-        Assert.True(Button(home, "CHECK LIST").IsEnabled);
+        TestApp.WaitFor(() => window.CurrentPage() == home && Shows(home, "2027-02-28"));
+        Assert.True(Shows(home, "CA 765-432") && Button(home, "CHECK LIST").IsEnabled);
         Assert.Equal("CA 765-432", (await viewModel.Api.GetDriverVehicle(viewModel.Driver)).Registration);
     }
 
@@ -60,7 +60,7 @@ public class DriverHomeTests
         var window = TestApp.Start();
         var home = window.SignIn("thabo@demo.example", "driver1");
         var viewModel = (DriverHomeViewModel)home.BindingContext;
-        TestApp.WaitFor(() => viewModel.Vehicle != null);
+        home.WaitForVehicle();
 
         home.Click("DRIVE VEHICLE");
         TestApp.WaitFor(() => window.CurrentPage() is ScannerPage);
@@ -80,6 +80,7 @@ public class DriverHomeTests
         ((BaseViewModel)home.BindingContext).NaviagateToClubsScreenCommand.Execute(null);
         Assert.Equal(2, window.Page.Navigation.NavigationStack.Count);
 
+        home.WaitForVehicle();
         home.Click("FUEL LOG");
         TestApp.WaitFor(() => window.CurrentPage() is VehicleFuelLogPage);
         ((BaseViewModel)window.CurrentPage().BindingContext).NaviagateToClubsScreenCommand.Execute(null);

@@ -65,13 +65,18 @@ public static class TestApp
     {
         var window = Start();
         var home = window.SignIn("thabo@demo.example", "driver1");
-        WaitFor(() => ((DriverHomeViewModel)home.BindingContext).Vehicle != null);
+        home.WaitForVehicle();
         home.Click(button);
         WaitFor(() => window.CurrentPage() != home);
         var page = window.CurrentPage();
         WaitFor(() => !((BaseViewModel)page.BindingContext).IsBusy);
         return (window, page);
     }
+
+    /// <summary>
+    /// The Vehicle setter raises the vehicle, then IsDriving, then its expiry date: waits for the last.
+    /// </summary>
+    public static void WaitForVehicle(this Page home) => WaitFor(() => ((DriverHomeViewModel)home.BindingContext).VehicleExpiryDate != null);
 
     public static void Click(this Element root, string text) =>
         ((IButtonController)root.GetVisualTreeDescendants().OfType<Button>().Single(b => b.Text == text)).SendClicked();
