@@ -29,6 +29,8 @@ public class FuelTests
         return page.LogicalChildren.OfType<T>().Single();
     }
 
+    private static string ChoiceText(Page page, string choice) => ((Label)page.FindByName<Border>(choice).Content).Text;
+
     private static void Pick(Element popup, object item)
     {
         popup.FindByName<CollectionView>("lstSupplier").SelectedItem = item;
@@ -73,11 +75,13 @@ public class FuelTests
     {
         var (window, fuelLog, _) = OpenFuelLog();
         var (page, viewModel) = FillUp(window, fuelLog);
+        Assert.Equal(("Select", "Select"), (ChoiceText(page, "SupplierChoice"), ChoiceText(page, "BowserChoice")));
         var suppliers = Choose<SelectSupplierPage>(page, "SupplierChoice");
         Pick(suppliers, suppliers.Suppliers[0]);
         Assert.True(page.FindByName<Border>("BowserChoice").IsVisible);
         var bowsers = Choose<SelectBowserPage>(page, "BowserChoice");
         Pick(bowsers, bowsers.Bowsers.Single(b => b.Name == "Site Tank"));
+        Assert.Equal(("Bowser", "Site Tank"), (ChoiceText(page, "SupplierChoice"), ChoiceText(page, "BowserChoice")));
 
         EnterReadings(page, "120800", "30", "690");
 

@@ -1,7 +1,9 @@
 // Stand-in for the phone platform's part (no MAUI workload here): it sets MAUI's dispatcher, gives Preferences a
-// storage in memory, calls MauiProgram.CreateMauiApp() and creates the window as a platform does.
+// storage in memory, calls MauiProgram.CreateMauiApp(), creates the window as a platform does and reads the alerts
+// that a page raised.
 using System.Reflection;
 using Microsoft.Extensions.DependencyInjection;
+using Microsoft.Maui.Controls.Internals;
 using Microsoft.Maui.Dispatching;
 
 namespace Pelbenor.Platform;
@@ -26,6 +28,13 @@ public static class PhonePlatform
         window.Activated();
         return (Window)window;
     }
+
+    /// <summary>
+    /// The alerts that a page raised: without a platform, MAUI keeps each one queued on the page, never shown.
+    /// </summary>
+    public static IEnumerable<AlertArguments> Alerts(Page page) =>
+        ((List<Action>)typeof(Page).GetField("_pendingActions", BindingFlags.NonPublic | BindingFlags.Instance)!.GetValue(page)!)
+            .ToArray().SelectMany(show => show.Target!.GetType().GetFields().Select(field => field.GetValue(show.Target)).OfType<AlertArguments>());
 
     private static readonly MemoryPreferences Storage = new();
 

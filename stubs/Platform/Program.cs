@@ -1,5 +1,5 @@
 // Stand-in for the phone: starts the fleet web service stand-in and the app against it, signs in when given
-// a company code, username and password, and prints the current page.
+// a company code, username and password, and prints the current page and the alerts it raised.
 using FleetServer;
 using Pelbenor.Platform;
 using Pelbenor.Utilities;
@@ -23,6 +23,8 @@ Console.WriteLine($"{page.GetType().Name}: {page.Title}");
 foreach (var text in page.GetVisualTreeDescendants().OfType<IText>())
     if (text is VisualElement element && IsShown(element) && !string.IsNullOrEmpty(text.Text))
         Console.WriteLine(text.Text);
+foreach (var alert in PhonePlatform.Alerts(page))
+    Console.WriteLine($"{alert.Title}: {alert.Message}");
 await server.StopAsync();
 
 static bool IsShown(Element element) => element is not VisualElement { IsVisible: false } && (element.Parent is null || IsShown(element.Parent));
