@@ -60,7 +60,7 @@ public class ChecklistTests
         foreach (var question in viewModel.QuestionList.Skip(1))
             OpenQuestion(page, question).Click("PASS");
         ClickNextGroup(page);
-        TestApp.Settle();
+        Assert.Equal("There are unanswered questions", page.WaitForAlert());
         Assert.Equal("Exterior", viewModel.CurrentQuestionGroup);
 
         OpenQuestion(page, viewModel.QuestionList[0]).Click("PASS");
@@ -105,17 +105,18 @@ public class ChecklistTests
     }
 
     [Theory]
-    [InlineData(null, "120600", "North")]
-    [InlineData("Light Vehicle Daily", "0", "North")]
-    [InlineData("Light Vehicle Daily", "120600", " ")]
-    public void BasicStepStaysWithoutTemplateOdoOrDirection(string template, string odo, string direction)
+    [InlineData(null, "120600", "North", "Please select the Checklist")]
+    [InlineData("Light Vehicle Daily", "0", "North", "Please enter the Current ODO Reading")]
+    [InlineData("Light Vehicle Daily", "120600", " ", "Please select a direction")]
+    public void BasicStepStaysWithoutTemplateOdoOrDirection(string template, string odo, string direction, string alert)
     {
         var (_, page, viewModel) = OpenChecklist();
         if (template != null)
             ChooseTemplate(page, viewModel, template);
 
         EnterBasics(page, odo, direction);
-        TestApp.Settle();
+
+        Assert.Equal(alert, page.WaitForAlert());
 
         Assert.True(viewModel.IsBasicVisible && !viewModel.IsQuestionsVisible);
     }

@@ -1,4 +1,5 @@
 using Pelbenor.Models;
+using Pelbenor.Platform;
 using Pelbenor.Utilities;
 using Pelbenor.Views.Admin;
 using Pelbenor.Views.Driver;
@@ -37,10 +38,10 @@ public class LoginTests
     }
 
     [Theory]
-    [InlineData("demo", "driver1x")]
-    [InlineData("nocompany", "driver1")]
-    [InlineData(" ", "driver1")]
-    public void WrongDetailsUnknownCompanyOrBlankCodeStayOnLogin(string companyCode, string password)
+    [InlineData("demo", "driver1x", "Incorrect Login Details")]
+    [InlineData("nocompany", "driver1", "Communication Error Occured NotFound")]
+    [InlineData(" ", "driver1", null)]
+    public void WrongDetailsUnknownCompanyOrBlankCodeStayOnLogin(string companyCode, string password, string alert)
     {
         var window = TestApp.Start();
         var login = window.CurrentPage();
@@ -49,8 +50,16 @@ public class LoginTests
         login.FindByName<Entry>("EntryPassword").Text = password;
 
         login.Click("Login");
-        TestApp.Settle();
 
+        if (alert != null)
+        {
+            Assert.Equal(alert, login.WaitForAlert());
+        }
+        else
+        {
+            TestApp.Settle();
+            Assert.Empty(PhonePlatform.Alerts(login));
+        }
         Assert.Same(login, window.CurrentPage());
         Assert.False(Preferences.ContainsKey(MobiConstants.USER_TYPE));
     }

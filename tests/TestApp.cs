@@ -92,7 +92,17 @@ public static class TestApp
     }
 
     /// <summary>
-    /// For a command whose only effect is an alert, which is never shown without a platform.
+    /// The message of the one alert that the page raised, once raised; without a platform it is never shown.
+    /// </summary>
+    public static string WaitForAlert(this Page page)
+    {
+        WaitFor(() => PhonePlatform.Alerts(page).Any());
+        return PhonePlatform.Alerts(page).Single().Message;
+    }
+
+    /// <summary>
+    /// For work that leaves no state to wait on, such as a server answer of no vehicle, or an alert raised on
+    /// whichever page is on top when a late answer comes.
     /// </summary>
     public static void Settle() => Thread.Sleep(700);
 }
