@@ -11,6 +11,16 @@ public class DriverHomeTests
     private static string Disc(string registration) =>
         $"%MVL1CC44%0159%4025T0GW%1%4025055RSCH%{registration}%VRN123%Bakkie%FORD%RANGER%Silver%ADMFB3CD701054321%ENG1234%2027-02-28%";
 
+    /// <summary>
+    /// DRIVE VEHICLE opens the scanner, and the device's scanner reads the disc.
+    /// </summary>
+    private static void Scan(Window window, Page home, string registration)
+    {
+        home.Click("DRIVE VEHICLE");
+        TestApp.WaitFor(() => window.CurrentPage() is ScannerPage);
+        ((BaseViewModel)home.BindingContext).DataService.OnBarcodeScanned("Pdf417", Encoding.UTF8.GetBytes(Disc(registration)));
+    }
+
     private static Button Button(Page page, string text) => page.GetVisualTreeDescendants().OfType<Button>().Single(b => b.Text == text);
 
     private static bool Shows(Page page, string text) => page.GetVisualTreeDescendants().OfType<Label>().Any(l => l.Text == text && l.IsVisible);
@@ -45,9 +55,7 @@ public class DriverHomeTests
         var viewModel = (DriverHomeViewModel)home.BindingContext;
         TestApp.Settle();
 
-        home.Click("DRIVE VEHICLE");
-        TestApp.WaitFor(() => window.CurrentPage() is ScannerPage);
-        viewModel.DataService.OnBarcodeScanned("Pdf417", Encoding.UTF8.GetBytes(Disc("CA 765-432")));
+        Scan(window, home, "CA 765-432");
 
         TestApp.WaitFor(() => window.CurrentPage() == home && Shows(home, "2027-02-28"));
         Assert.True(Shows(home, "CA 765-432") && Button(home, "CHECK LIST").IsEnabled);
@@ -62,9 +70,7 @@ public class DriverHomeTests
         var viewModel = (DriverHomeViewModel)home.BindingContext;
         home.WaitForVehicle();
 
-        home.Click("DRIVE VEHICLE");
-        TestApp.WaitFor(() => window.CurrentPage() is ScannerPage);
-        viewModel.DataService.OnBarcodeScanned("Pdf417", Encoding.UTF8.GetBytes(Disc("ZZ 000-000")));
+        Scan(window, home, "ZZ 000-000");
         TestApp.WaitFor(() => window.CurrentPage() == home);
         TestApp.Settle();
 
