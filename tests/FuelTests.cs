@@ -104,4 +104,48 @@ public class FuelTests
 
         Assert.Equal(["Shell Main Road"], ((IEnumerable<Supplier>)list.ItemsSource).Select(s => s.SupplierName));
     }
+
+    [Fact]
+    public void ChangingFromABowserToASupplierAndBackClearsTheBowser()
+    {
+        var (window, fuelLog, _) = OpenFuelLog();
+        var (page, _) = FillUp(window, fuelLog);
+        var suppliers = Choose<SelectSupplierPage>(page, "SupplierChoice");
+        Pick(suppliers, suppliers.Suppliers[0]);
+        var bowsers = Choose<SelectBowserPage>(page, "BowserChoice");
+        Pick(bowsers, bowsers.Bowsers.Single(b => b.Name == "Site Tank"));
+        suppliers = Choose<SelectSupplierPage>(page, "SupplierChoice");
+        Pick(suppliers, suppliers.Suppliers.Single(s => s.SupplierName == "Engen Highway"));
+        suppliers = Choose<SelectSupplierPage>(page, "SupplierChoice");
+        Pick(suppliers, suppliers.Suppliers[0]);
+        Assert.Equal(("Bowser", "Select"), (ChoiceText(page, "SupplierChoice"), ChoiceText(page, "BowserChoice")));
+
+        EnterReadings(page, "120800", "30", "690");
+
+        TestApp.WaitFor(() => window.CurrentPage() == fuelLog);
+        Assert.Empty(TestApp.Demo.BowserUsages);
+        Assert.Equal(0, TestApp.Demo.FuelLogs.Single(f => f.ID == 5).SupplierID);
+    }
+
+    [Fact]
+    public async Task ServerErrorsAreShownAndLeaveTheFuelPagesUsable()
+    {
+        var (window, fuelLog, fuelViewModel) = OpenFuelLog();
+        var (page, _) = FillUp(window, fuelLog);
+        var suppliers = Choose<SelectSupplierPage>(page, "SupplierChoice");
+        Pick(suppliers, suppliers.Suppliers[1]);
+        TestApp.ServerDown();
+
+        EnterReadings(page, "120900", "40", "900");
+        page.TapOkOnServerError();
+        Assert.Same(page, window.CurrentPage());
+
+        await window.Page.Navigation.PopAsync();
+        fuelLog.TapOkOnServerError();
+        Assert.Empty(fuelViewModel.Items);
+
+        ((IMenuItemController)fuelLog.ToolbarItems.Single(t => t.Text == "Fill Up")).Activate();
+        TestApp.WaitFor(() => window.CurrentPage() is AddFuelPage);
+        window.CurrentPage().TapOkOnServerError();
+    }
 }

@@ -28,6 +28,15 @@ public static class TestApp
 
     public static Company Demo => Companies["demo"];
 
+    private static Company down;
+
+    /// <summary>
+    /// While down, the fleet web service answers the demo company's calls with NotFound, as an unknown company's.
+    /// </summary>
+    public static void ServerDown() => Companies.Remove("demo", out down);
+
+    public static void ServerUp() => Companies["demo"] = down;
+
     /// <summary>
     /// A fresh start has the server's seed data anew and empty storage; a restart keeps both.
     /// </summary>
@@ -98,6 +107,16 @@ public static class TestApp
     {
         WaitFor(() => PhonePlatform.Alerts(page).Any());
         return PhonePlatform.Alerts(page).Single().Message;
+    }
+
+    /// <summary>
+    /// The page showed the error of a server that is down, and the user taps Ok: the page is not busy after it.
+    /// </summary>
+    public static void TapOkOnServerError(this Page page)
+    {
+        Assert.Equal("Communication Error Occured NotFound", page.WaitForAlert());
+        PhonePlatform.Alerts(page).Single().SetResult(true);
+        WaitFor(() => !((BaseViewModel)page.BindingContext).IsBusy);
     }
 
     /// <summary>

@@ -84,13 +84,19 @@ namespace Pelbenor.Models
 
         protected virtual async void ExecuteLoadItemsCommand()
         {
-            Suppliers = await Api.GetSuppliers();
-            // A placeholder supplier named "Bowser" is put first so the on-site tank can be chosen
-            // from the same popup; Popup_Closed recognises it only by this exact name.
-            Suppliers.Insert(0, new Supplier { SupplierName = "Bowser"});
-            Bowsers = await Api.GetBowsers();
-            // Runs only if both fetches succeed; a failure in this async void method leaves IsBusy
-            // true.
+            try
+            {
+                Suppliers = await Api.GetSuppliers();
+                // A placeholder supplier named "Bowser" is put first so the on-site tank can be chosen
+                // from the same popup; Popup_Closed recognises it only by this exact name.
+                Suppliers.Insert(0, new Supplier { SupplierName = "Bowser"});
+                Bowsers = await Api.GetBowsers();
+            }
+            catch (Exception err)
+            {
+                // Network and server errors show their message; the page stops being busy after it.
+                await GetCurrentScreen().DisplayAlert("Error", err.Message, "Ok");
+            }
             IsBusy = false;
         }
 
@@ -119,9 +125,17 @@ namespace Pelbenor.Models
                 BowserUsage = null;
             }
 
-            foo = await Api.AddOrUpdateFuelLog(foo);
+            try
+            {
+                foo = await Api.AddOrUpdateFuelLog(foo);
 
-            await NavigationService.GoBackAsync();
+                await NavigationService.GoBackAsync();
+            }
+            catch (Exception err)
+            {
+                // The page stays with its entries, so Save can be tapped again.
+                await GetCurrentScreen().DisplayAlert("Error", err.Message, "Ok");
+            }
         }
 
 
@@ -178,11 +192,12 @@ namespace Pelbenor.Models
                     // Only the placeholder name switches to bowser mode; a real supplier with that
                     // name would do the same.
                     IsBowser = Supplier.SupplierName == "Bowser";
-                    // In bowser mode the supplier ID and any existing BowserUsage are left as they
-                    // were.
+                    // The placeholder's ID is 0. In bowser mode any existing BowserUsage is left as
+                    // it was; a real supplier drops both the bowser and its usage.
+                    FuelLog.SupplierID = Supplier.ID;
                     if (isBowser == false)
                     {
-                        FuelLog.SupplierID = Supplier.ID;
+                        Bowser = null;
                         BowserUsage = null;
                     }
                 }

@@ -62,24 +62,30 @@ namespace Pelbenor.Models
         }
 
         /// <summary>
-        /// Async void, so an exception from the API call is not returned to the command and IsBusy
-        /// stays true.
+        /// Async void, so an error from the API call is shown here, and IsBusy is cleared after it.
         /// </summary>
         protected virtual async void ExecuteLoadItemsCommand()
         {
             
-
-            if (Vehicle != null)
+            try
             {
-                // Cleared before the await, so the list shows empty while the request is in
-                // flight.
-                Items.Clear();
-                var apiResult = await Api.GetVehicleFuel(Vehicle);
-                // List.Reverse works in place. It turns the server order around, so the screen
-                // shows newest first only if the server sends oldest first.
-                apiResult.Reverse();
-                apiResult.ForEach(Items.Add);
-             }
+                if (Vehicle != null)
+                {
+                    // Cleared before the await, so the list shows empty while the request is in
+                    // flight.
+                    Items.Clear();
+                    var apiResult = await Api.GetVehicleFuel(Vehicle);
+                    // List.Reverse works in place. It turns the server order around, so the screen
+                    // shows newest first only if the server sends oldest first.
+                    apiResult.Reverse();
+                    apiResult.ForEach(Items.Add);
+                 }
+            }
+            catch (Exception err)
+            {
+                // Network and server errors show their message.
+                await GetCurrentScreen().DisplayAlert("Error", err.Message, "Ok");
+            }
             IsBusy = false;
 
         }
