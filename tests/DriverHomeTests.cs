@@ -1,6 +1,7 @@
 using System.Text;
 using Pelbenor.Models;
 using Pelbenor.PelbeNorApi.Models;
+using Pelbenor.Platform;
 using Pelbenor.Views.Driver;
 using Pelbenor.Views.Vehicles;
 
@@ -8,17 +9,19 @@ namespace Pelbenor.Tests;
 
 public class DriverHomeTests
 {
-    private static string Disc(string registration) =>
-        $"%MVL1CC44%0159%4025T0GW%1%4025055RSCH%{registration}%VRN123%Bakkie%FORD%RANGER%Silver%ADMFB3CD701054321%ENG1234%2027-02-28%";
+    private static string Disc(string registration, string expiry = "2027-02-28") =>
+        $"%MVL1CC44%0159%4025T0GW%1%4025055RSCH%{registration}%VRN123%Bakkie%FORD%RANGER%Silver%ADMFB3CD701054321%ENG1234%{expiry}%";
 
     /// <summary>
-    /// DRIVE VEHICLE opens the scanner, and the device's scanner reads the disc.
+    /// DRIVE VEHICLE opens the scanner, and the device's scanner reads the code; answers the scanner page.
     /// </summary>
-    private static void Scan(Window window, Page home, string registration)
+    private static Page Scan(Window window, Page home, string code)
     {
         home.Click("DRIVE VEHICLE");
         TestApp.WaitFor(() => window.CurrentPage() is ScannerPage);
-        ((BaseViewModel)home.BindingContext).DataService.OnBarcodeScanned("Pdf417", Encoding.UTF8.GetBytes(Disc(registration)));
+        var scanner = window.CurrentPage();
+        ((BaseViewModel)home.BindingContext).DataService.OnBarcodeScanned("Pdf417", Encoding.UTF8.GetBytes(code));
+        return scanner;
     }
 
     private static Button Button(Page page, string text) => page.GetVisualTreeDescendants().OfType<Button>().Single(b => b.Text == text);
@@ -55,7 +58,7 @@ public class DriverHomeTests
         var viewModel = (DriverHomeViewModel)home.BindingContext;
         TestApp.Settle();
 
-        Scan(window, home, "CA 765-432");
+        Scan(window, home, Disc("CA 765-432"));
 
         TestApp.WaitFor(() => window.CurrentPage() == home && Shows(home, "2027-02-28"));
         Assert.True(Shows(home, "CA 765-432") && Button(home, "CHECK LIST").IsEnabled);
@@ -70,12 +73,60 @@ public class DriverHomeTests
         var viewModel = (DriverHomeViewModel)home.BindingContext;
         home.WaitForVehicle();
 
-        Scan(window, home, "ZZ 000-000");
+        Scan(window, home, Disc("ZZ 000-000"));
         TestApp.WaitFor(() => window.CurrentPage() == home);
         TestApp.Settle();
 
         Assert.Equal("CA 123-456", viewModel.Vehicle.Registration);
         Assert.Equal("CA 123-456", (await viewModel.Api.GetDriverVehicle(viewModel.Driver)).Registration);
+    }
+
+    [Fact]
+    public async Task BackingOutOfTheScannerThenScanningLinksTheVehicleOnce()
+    {
+        var window = TestApp.Start();
+        var home = window.SignIn("lerato@demo.example", "driver2");
+        TestApp.Settle();
+        home.Click("DRIVE VEHICLE");
+        TestApp.WaitFor(() => window.CurrentPage() is ScannerPage);
+        await window.Page.Navigation.PopAsync();
+
+        Scan(window, home, Disc("CA 765-432"));
+
+        TestApp.WaitFor(() => window.CurrentPage() == home && Shows(home, "2027-02-28"));
+        TestApp.Settle();
+        Assert.Single(TestApp.Demo.AssignedDrivers);
+    }
+
+    [Theory]
+    [InlineData("2027-02-28", 8, false)]
+    [InlineData("28/02/2027", 16, false)]
+    [InlineData("2027-02-28", 16, true)]
+    public void UnreadableDiscOrServerErrorIsShownAndLeavesTheVehicle(string expiry, int fields, bool serverDown)
+    {
+        var window = TestApp.Start();
+        var home = window.SignIn("thabo@demo.example", "driver1");
+        home.WaitForVehicle();
+        if (serverDown)
+            TestApp.ServerDown();
+
+        var scanner = Scan(window, home, string.Join('%', Disc("CA 765-432", expiry).Split('%').Take(fields)));
+
+        // A server that is down also fails the home page's own load when it shows again.
+        TestApp.WaitFor(() => PhonePlatform.Alerts(scanner).Concat(PhonePlatform.Alerts(home)).Count() == (serverDown ? 2 : 1));
+        Assert.Equal("CA 123-456", ((DriverHomeViewModel)home.BindingContext).Vehicle.Registration);
+    }
+
+    [Fact]
+    public void ServerErrorWhileTheHomePageAppearsIsShown()
+    {
+        TestApp.Start().SignIn("thabo@demo.example", "driver1").WaitForVehicle();
+        TestApp.ServerDown();
+
+        var home = TestApp.Start(fresh: false).CurrentPage();
+
+        Assert.Equal("Communication Error Occured NotFound", home.WaitForAlert());
+        Assert.False(((DriverHomeViewModel)home.BindingContext).IsDriving);
     }
 
     [Fact]

@@ -52,8 +52,8 @@ namespace Pelbenor.Models
                     this.VehicleExpiryDate = vehicle.ExpiryDate.ToString("yyyy-MM-dd");
 
                     // Red once expired, yellow within the last 30 days before expiry. Example:
-                    // expiry on the 31st turns yellow from the 1st. Further out, the color keeps
-                    // its earlier value.
+                    // expiry on the 31st turns yellow from the 1st. Further out, black, as for the
+                    // driver's licence.
                     if (DateTime.Now > vehicle.ExpiryDate)
                     {
                         this.VehicleExpiryColor = Colors.OrangeRed;
@@ -61,6 +61,10 @@ namespace Pelbenor.Models
                     else if (DateTime.Now > vehicle.ExpiryDate.AddDays(-30))
                     {
                         this.VehicleExpiryColor = Colors.LightYellow;
+                    }
+                    else
+                    {
+                        this.VehicleExpiryColor = Colors.Black;
                     }
                 }
                 else
@@ -114,7 +118,15 @@ namespace Pelbenor.Models
         public override async void OnAppearing()
         {
             base.OnAppearing();
-            Vehicle = await Api.GetDriverVehicle(this.Driver);
+            try
+            {
+                Vehicle = await Api.GetDriverVehicle(this.Driver);
+            }
+            catch (Exception err)
+            {
+                // Network and server errors show their message.
+                await GetCurrentScreen().DisplayAlert("Error", err.Message, "Ok");
+            }
         }
 
         public DelegateCommand OpenCheckListCommand => openCheckListCommand ?? (openCheckListCommand = new DelegateCommand(ExecuteOpenCheckListCommand));
@@ -137,8 +149,9 @@ namespace Pelbenor.Models
 
         private async void ExecuteOpenScannerCommand()
         {
-            // Subscribes on every open; the handler unsubscribes itself after the first scan, so
-            // only one scan result is handled per open.
+            // Subscribes once, also when an earlier open was left without a scan; the handler
+            // unsubscribes itself after the first scan, so only one scan result is handled per open.
+            this.DataService.BarcodeScanned -= DataService_BarcodeScanned;
             this.DataService.BarcodeScanned += DataService_BarcodeScanned;
             await NavigationService.NavigateAsync("ScannerPage");
            
@@ -151,40 +164,48 @@ namespace Pelbenor.Models
             GetCurrentScreen().Dispatcher.Dispatch(async () =>
             {
                 this.DataService.BarcodeScanned -= DataService_BarcodeScanned;
-                if (data != null && data.Length > 0)
+                try
                 {
-                    if(type == "Pdf417")
+                    if (data != null && data.Length > 0)
                     {
-                        var str = Encoding.UTF8.GetString(data);
-                        // A '%' separated payload is what LicenceDisc splits; other PDF417 codes
-                        // are ignored silently.
-                        if (str.Contains("%"))
+                        if(type == "Pdf417")
                         {
-                            var disc = new LicenceDisc(str);
-                            var vehicle = await Api.FindVehicle(new Vehicle
+                            var str = Encoding.UTF8.GetString(data);
+                            // A '%' separated payload is what LicenceDisc splits; other PDF417 codes
+                            // are ignored silently.
+                            if (str.Contains("%"))
                             {
-                                Registration = disc.Registration
-                            });
-                            if (vehicle == null)
-                            {
-                                await GetCurrentScreen().DisplayAlert("Error", "Vehicle Not Found, Alert Controller", "Ok");
-                            }
-                            else
-                            {
-                                var result = await Api.LinkVehicle(new AssignedDriver
+                                var disc = new LicenceDisc(str);
+                                var vehicle = await Api.FindVehicle(new Vehicle
                                 {
-                                    CompanyID = this.Driver.CompanyID,
-                                    FromDate = DateTime.Now,
-                                    DriversID = this.Driver.ID,
-                                    IsAssistant = false,
-                                    VehiclesID = vehicle.ID
+                                    Registration = disc.Registration
                                 });
-                                // The server's linked vehicle becomes the current one, which
-                                // refreshes the expiry display through the Vehicle setter.
-                                this.Vehicle = result;
+                                if (vehicle == null)
+                                {
+                                    await GetCurrentScreen().DisplayAlert("Error", "Vehicle Not Found, Alert Controller", "Ok");
+                                }
+                                else
+                                {
+                                    var result = await Api.LinkVehicle(new AssignedDriver
+                                    {
+                                        CompanyID = this.Driver.CompanyID,
+                                        FromDate = DateTime.Now,
+                                        DriversID = this.Driver.ID,
+                                        IsAssistant = false,
+                                        VehiclesID = vehicle.ID
+                                    });
+                                    // The server's linked vehicle becomes the current one, which
+                                    // refreshes the expiry display through the Vehicle setter.
+                                    this.Vehicle = result;
+                                }
                             }
                         }
                     }
+                }
+                catch (Exception err)
+                {
+                    // An unreadable disc and network or server errors show their message.
+                    await GetCurrentScreen().DisplayAlert("Error", err.Message, "Ok");
                 }
             });
         }
