@@ -43,6 +43,17 @@ public class ChecklistTests
         return page.LogicalChildren.OfType<AnswerQuestionPage>().Single();
     }
 
+    /// <summary>
+    /// The one-group template is chosen, its basics entered and its one question opened.
+    /// </summary>
+    private static (Window, Page, ChecklistViewModel, AnswerQuestionPage) OpenMonthlyQuestion()
+    {
+        var (window, page, viewModel) = OpenChecklist();
+        ChooseTemplate(page, viewModel, "Light Vehicle Monthly");
+        EnterBasics(page, "120600", "South");
+        return (window, page, viewModel, OpenQuestion(page, viewModel.QuestionList.Single()));
+    }
+
     private static Button NextGroupButton(Page page) =>
         page.FindByName<Border>("Questions").GetVisualTreeDescendants().OfType<Button>().Single();
 
@@ -83,11 +94,8 @@ public class ChecklistTests
     [Fact]
     public async Task FailedQuestionSendsItsReasonAndUploadedPhoto()
     {
-        var (window, page, viewModel) = OpenChecklist();
-        ChooseTemplate(page, viewModel, "Light Vehicle Monthly");
-        EnterBasics(page, "120600", "South");
-        var question = viewModel.QuestionList.Single();
-        var popup = OpenQuestion(page, question);
+        var (window, page, viewModel, popup) = OpenMonthlyQuestion();
+        var question = popup.SelectetTemplateQuestion;
         popup.Click("FAIL");
         popup.GetVisualTreeDescendants().OfType<Editor>().Single().Text = "Oil low";
 
@@ -102,6 +110,78 @@ public class ChecklistTests
         Assert.Equal(("Failed", "Oil low"), (answer.Answer, answer.Comment));
         Assert.Equal([1, 2, 3], File.ReadAllBytes(answer.ImagePath));
         Assert.Contains(viewModel.FolderID.ToString(), answer.ImagePath);
+    }
+
+    [Fact]
+    public void TappingCompleteTwiceSendsTheRunOnce()
+    {
+        var (window, page, _, popup) = OpenMonthlyQuestion();
+        popup.Click("PASS");
+
+        ClickNextGroup(page);
+        ClickNextGroup(page);
+
+        TestApp.WaitFor(() => window.CurrentPage() is not CheckListPage);
+        Assert.Single(Assert.Single(TestApp.Demo.CheckLists).CheckListAnswers);
+    }
+
+    [Fact]
+    public void ServerErrorOnCompleteIsShownAndTheRunCanBeSentAgain()
+    {
+        var (window, page, _, popup) = OpenMonthlyQuestion();
+        popup.Click("PASS");
+        TestApp.ServerDown();
+
+        ClickNextGroup(page);
+        page.TapOkOnServerError();
+        TestApp.ServerUp();
+        ClickNextGroup(page);
+
+        TestApp.WaitFor(() => window.CurrentPage() is not CheckListPage);
+        Assert.Single(Assert.Single(TestApp.Demo.CheckLists).CheckListAnswers);
+    }
+
+    [Fact]
+    public async Task ServerErrorOnPhotoUploadIsShownAndLeavesNoImage()
+    {
+        var (_, page, viewModel, popup) = OpenMonthlyQuestion();
+        var question = popup.SelectetTemplateQuestion;
+        popup.Click("FAIL");
+        TestApp.ServerDown();
+
+        var upload = viewModel.UploadImage(question, [1, 2, 3]);
+        page.TapOkOnServerError();
+        await upload;
+
+        Assert.Null(question.UploadedImageUrl);
+    }
+
+    [Fact]
+    public void ServerErrorWhileLoadingTemplatesIsShown()
+    {
+        var window = TestApp.Start();
+        var home = window.SignIn("thabo@demo.example", "driver1");
+        home.WaitForVehicle();
+        TestApp.ServerDown();
+
+        home.Click("CHECK LIST");
+        TestApp.WaitFor(() => window.CurrentPage() is CheckListPage);
+
+        window.CurrentPage().TapOkOnServerError();
+    }
+
+    [Fact]
+    public void ServerErrorWhileFetchingTheTemplateIsShownAndNoneIsChosen()
+    {
+        var (_, page, viewModel) = OpenChecklist();
+        TestApp.ServerDown();
+        var popup = OpenTemplates(page);
+        popup.FindByName<CollectionView>("lstSupplier").SelectedItem = popup.CheckListTemplates[0];
+
+        popup.Click("Done");
+
+        page.TapOkOnServerError();
+        Assert.Null(viewModel.CheckList);
     }
 
     [Theory]

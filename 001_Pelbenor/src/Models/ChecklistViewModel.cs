@@ -21,8 +21,8 @@ namespace Pelbenor.Models
     {
         private List<CheckListAnswer> Answers { get; set; }
         /// <summary>
-        /// Zero-based index into the sorted CheckList.CheckListTemplateGroups; it only ever
-        /// increases, so groups are visited once each and never revisited.
+        /// Zero-based index into the sorted CheckList.CheckListTemplateGroups; it only increases,
+        /// but for a failed submission, so groups are visited once each and never revisited.
         /// </summary>
         private int group;
         private CheckListTemplateGroup Group;
@@ -173,11 +173,19 @@ namespace Pelbenor.Models
 
         protected virtual async void ExecuteLoadItemsCommand()
         {
-            if (this.Vehicle != null)
+            try
             {
-                // With no vehicle, checkListTemplates stays null and SelectChecklistPage receives
-                // null.
-                checkListTemplates = await Api.GetTemplatesForVehicle(this.Vehicle);
+                if (this.Vehicle != null)
+                {
+                    // With no vehicle, checkListTemplates stays null and SelectChecklistPage receives
+                    // null.
+                    checkListTemplates = await Api.GetTemplatesForVehicle(this.Vehicle);
+                }
+            }
+            catch (Exception err)
+            {
+                // Network and server errors show their message; the page stops being busy after it.
+                await GetCurrentScreen().DisplayAlert("Error", err.Message, "Ok");
             }
 
             IsBusy = false;
@@ -207,14 +215,23 @@ namespace Pelbenor.Models
                 var chck = check.Selected;
                 if (chck != null)
                 {
-                    this.CheckList = chck;
-                    // The first assignment keeps the summary selection bound until the full
-                    // template arrives; the second replaces it with the server copy, which must
-                    // include groups.
-                    this.CheckList = await Api.GetTemplate(this.CheckList);
-                    // Group order drives both the screen order and the group index, so sorting
-                    // must happen before ShowQuestions reads any group.
-                    this.CheckList.CheckListTemplateGroups = this.CheckList.CheckListTemplateGroups.OrderBy(x => x.GroupOrder).ToList();
+                    try
+                    {
+                        this.CheckList = chck;
+                        // The first assignment keeps the summary selection bound until the full
+                        // template arrives; the second replaces it with the server copy, which must
+                        // include groups.
+                        this.CheckList = await Api.GetTemplate(this.CheckList);
+                        // Group order drives both the screen order and the group index, so sorting
+                        // must happen before ShowQuestions reads any group.
+                        this.CheckList.CheckListTemplateGroups = this.CheckList.CheckListTemplateGroups.OrderBy(x => x.GroupOrder).ToList();
+                    }
+                    catch (Exception err)
+                    {
+                        // The summary has no groups to answer, so it does not stay selected.
+                        this.CheckList = null;
+                        await GetCurrentScreen().DisplayAlert("Error", err.Message, "Ok");
+                    }
                 }
             }
         }
@@ -244,6 +261,10 @@ namespace Pelbenor.Models
 
             this.IsBasicVisible = false;
             this.IsQuestionsVisible = true;
+            if (this.CheckList.CheckListTemplateGroups.Count == group + 1)
+            {
+                NextButtonText = "Complete";
+            }
             ShowQuestions();
         }
 
@@ -263,6 +284,12 @@ namespace Pelbenor.Models
 
         private async void ExecuteGoToNextGroupCommand()
         {
+            // Once the last group is done its submission is under way, and a further tap does
+            // nothing.
+            if (this.CheckList.CheckListTemplateGroups.Count == group)
+            {
+                return;
+            }
             var isValid = ValidateAnswers();
             if (isValid)
             {
@@ -314,8 +341,18 @@ namespace Pelbenor.Models
                     Data = this.FolderID.ToString()
                 };
                 Console.WriteLine(JsonConvert.SerializeObject(model, Formatting.Indented));
-                await Api.SaveChecklist(model);
-                await NavigationService.GoBackAsync();
+                try
+                {
+                    await Api.SaveChecklist(model);
+                    await NavigationService.GoBackAsync();
+                }
+                catch (Exception err)
+                {
+                    // The last group's step is undone, so Complete sends the run again.
+                    group--;
+                    this.Answers.RemoveAll(x => x.CheckListTemplateGroupID == this.Group.ID);
+                    await GetCurrentScreen().DisplayAlert("Error", err.Message, "Ok");
+                }
             }
             
         }
@@ -377,10 +414,18 @@ namespace Pelbenor.Models
                 FileName = this.CheckImageName[answer] + ".png",
                 FolderID =this.FolderID
             };
-            var path = await Api.UploadImage(model);
-            this.Checks[answer] = true;
-            this.CheckImages[answer] = true;
-            answer.UploadedImageUrl = path.FilePath;
+            try
+            {
+                var path = await Api.UploadImage(model);
+                this.Checks[answer] = true;
+                this.CheckImages[answer] = true;
+                answer.UploadedImageUrl = path.FilePath;
+            }
+            catch (Exception err)
+            {
+                // Network and server errors show their message, and no image is kept.
+                await GetCurrentScreen().DisplayAlert("Error", err.Message, "Ok");
+            }
         }
 
         /// <summary>
