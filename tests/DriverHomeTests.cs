@@ -134,13 +134,13 @@ public class DriverHomeTests
     {
         var window = TestApp.Start();
         var home = window.SignIn("thabo@demo.example", "driver1");
-        ((BaseViewModel)home.BindingContext).NaviagateToClubsScreenCommand.Execute(null);
+        ((BaseViewModel)home.BindingContext).NavigateToDriverHomeCommand.Execute(null);
         Assert.Equal(2, window.Page.Navigation.NavigationStack.Count);
 
         home.WaitForVehicle();
         home.Click("FUEL LOG");
         TestApp.WaitFor(() => window.CurrentPage() is VehicleFuelLogPage);
-        ((BaseViewModel)window.CurrentPage().BindingContext).NaviagateToClubsScreenCommand.Execute(null);
+        ((BaseViewModel)window.CurrentPage().BindingContext).NavigateToDriverHomeCommand.Execute(null);
 
         TestApp.WaitFor(() => window.CurrentPage() is DriverHomePage);
     }

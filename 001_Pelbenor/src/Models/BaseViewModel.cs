@@ -172,10 +172,10 @@ namespace Pelbenor.Models
             return Application.Current.MainPage.Navigation.NavigationStack.LastOrDefault();
         }
 
-        private DelegateCommand naviagateToClubsScreenCommand;
-        public DelegateCommand NaviagateToClubsScreenCommand => naviagateToClubsScreenCommand ?? (naviagateToClubsScreenCommand = new DelegateCommand(async () => await ExecuteNaviagateToClubsScreenCommand()));
+        private DelegateCommand navigateToDriverHomeCommand;
+        public DelegateCommand NavigateToDriverHomeCommand => navigateToDriverHomeCommand ?? (navigateToDriverHomeCommand = new DelegateCommand(async () => await ExecuteNavigateToDriverHomeCommand()));
 
-        private async Task ExecuteNaviagateToClubsScreenCommand()
+        private async Task ExecuteNavigateToDriverHomeCommand()
         {            
             var currentScreen = GetCurrentScreen();
             // Already on the home page, so navigating again would push a duplicate.
