@@ -105,8 +105,8 @@ namespace Pelbenor.Models
 
         private async void ExecuteAddItemCommand()
         {
-            var foo = new AddFuelLog();
-            foo.FuelLog = FuelLog;
+            var model = new AddFuelLog();
+            model.FuelLog = FuelLog;
 
             // Bowser usage is sent only after a bowser was picked, which creates BowserUsage;
             // otherwise it is dropped and only the FuelLog is sent.
@@ -118,7 +118,7 @@ namespace Pelbenor.Models
                 // The bowser usage records the closing reading, not the opening one.
                 BowserUsage.ODO_Reading = FuelLog.ClosingKM;
 
-                foo.BowserUsage = BowserUsage;
+                model.BowserUsage = BowserUsage;
             }
             else
             {
@@ -127,7 +127,7 @@ namespace Pelbenor.Models
 
             try
             {
-                foo = await Api.AddOrUpdateFuelLog(foo);
+                await Api.AddOrUpdateFuelLog(model);
 
                 await NavigationService.GoBackAsync();
             }
