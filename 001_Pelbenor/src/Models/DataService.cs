@@ -1,4 +1,5 @@
 using Pelbenor.PelbeNorApi.Models;
+using Pelbenor.Utilities;
 using Microsoft.Maui.Storage;
 using System.Text.Json;
 
@@ -30,26 +31,26 @@ namespace Pelbenor.Models
         {
 
             this.ClearDetailPageStack = true;
-            CompanyCode = Preferences.Get("CompanyCode", "");
-            var userType = Preferences.Get("UserType", "");
+            CompanyCode = Preferences.Get(MobiConstants.COMPANY_CODE, "");
+            var userType = Preferences.Get(MobiConstants.USER_TYPE, "");
             if (userType == "DRIVER")
             {
                 // The "null" fallback makes a missing UserData deserialize to null instead of
                 // failing on an empty string.
-                Driver = JsonSerializer.Deserialize<Driver>(Preferences.Get("UserData", "null"));
+                Driver = JsonSerializer.Deserialize<Driver>(Preferences.Get(MobiConstants.USER_DATA, "null"));
             }
             if (userType == "ADMIN")
             {
-                Admin = JsonSerializer.Deserialize<Person>(Preferences.Get("UserData", "null"));
+                Admin = JsonSerializer.Deserialize<Person>(Preferences.Get(MobiConstants.USER_DATA, "null"));
             }
         }
 
         public void Clear()
         {
             // CompanyCode is kept so the next login form is prefilled.
-            Preferences.Remove("UserType");
-            Preferences.Remove("UserData");
-            Preferences.Remove("UserId");
+            Preferences.Remove(MobiConstants.USER_TYPE);
+            Preferences.Remove(MobiConstants.USER_DATA);
+            Preferences.Remove(MobiConstants.USER_ID);
             Admin = null;
             Driver = null;
         }

@@ -1,4 +1,5 @@
 using Pelbenor.PelbeNorApi.Models;
+using Pelbenor.Utilities;
 using Microsoft.Maui.Storage;
 using Prism.Commands;
 using Prism.Navigation;
@@ -93,17 +94,17 @@ namespace Pelbenor.Models
 
         private void AsDriver(Driver driver)
         {
-            Preferences.Set("UserType", "DRIVER");
-            Preferences.Set("UserData", System.Text.Json.JsonSerializer.Serialize(driver));
-            Preferences.Set("UserId", driver.ID);
+            Preferences.Set(MobiConstants.USER_TYPE, "DRIVER");
+            Preferences.Set(MobiConstants.USER_DATA, System.Text.Json.JsonSerializer.Serialize(driver));
+            Preferences.Set(MobiConstants.USER_ID, driver.ID);
             this.DataService.Driver = driver;
         }
 
         private void AsAdmin(Person user)
         {
-            Preferences.Set("UserType", "ADMIN");
-            Preferences.Set("UserData", System.Text.Json.JsonSerializer.Serialize(user));
-            Preferences.Set("UserId", user.ID);
+            Preferences.Set(MobiConstants.USER_TYPE, "ADMIN");
+            Preferences.Set(MobiConstants.USER_DATA, System.Text.Json.JsonSerializer.Serialize(user));
+            Preferences.Set(MobiConstants.USER_ID, user.ID);
             this.DataService.Admin = user;
         }
     }
