@@ -293,11 +293,11 @@ namespace Pelbenor.Models
             var isValid = ValidateAnswers();
             if (isValid)
             {
-                // Answers are saved after incrementing, but SaveAnswersAsync reads QuestionList
+                // Answers are saved after incrementing, but SaveAnswers reads QuestionList
                 // and Group, which still describe the group just finished, so the answers are
                 // tagged correctly. ShowQuestions must stay after the save.
                 group++;
-                SaveAnswersAsync();
+                SaveAnswers();
                 // Example: with 3 groups, after finishing the second group group becomes 2, and 3
                 // == 2+1 so the button reads "Complete"; finishing the third makes group 3, which
                 // equals Count and submits.
@@ -431,13 +431,12 @@ namespace Pelbenor.Models
         /// <summary>
         /// A new Command is created on every property read.
         /// </summary>
-        public Command SaveCommand => new Command(SaveAnswersAsync);
+        public Command SaveCommand => new Command(SaveAnswers);
 
         /// <summary>
-        /// Runs synchronously despite its name; each call appends, so calling it twice for the same
-        /// group records the answers twice.
+        /// Each call appends, so calling it twice for the same group records the answers twice.
         /// </summary>
-        private void SaveAnswersAsync()
+        private void SaveAnswers()
         {
                 if (this.QuestionList != null)
                 {
