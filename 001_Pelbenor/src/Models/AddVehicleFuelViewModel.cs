@@ -88,7 +88,7 @@ namespace Pelbenor.Models
             {
                 Suppliers = await Api.GetSuppliers();
                 // A placeholder supplier named "Bowser" is put first so the on-site tank can be chosen
-                // from the same popup; Popup_Closed recognises it only by this exact name.
+                // from the same popup; SelectSupplier_Closed recognises it only by this exact name.
                 Suppliers.Insert(0, new Supplier { SupplierName = "Bowser"});
                 Bowsers = await Api.GetBowsers();
             }
@@ -144,7 +144,7 @@ namespace Pelbenor.Models
 
         /// <summary>
         /// Shows the popup on the top page of the navigation stack; the choice arrives in
-        /// Popup_Closed, not here.
+        /// SelectSupplier_Closed, not here.
         /// </summary>
         private void ExecuteSelectSupplierCommand()
         {
@@ -152,7 +152,7 @@ namespace Pelbenor.Models
 
             // Suppliers is null until ExecuteLoadItemsCommand has finished.
             var chooser = new SelectSupplierPage(Suppliers);
-            chooser.Closed += Popup_Closed;
+            chooser.Closed += SelectSupplier_Closed;
             currentScreen.ShowPopup(chooser);
         }
 
@@ -182,7 +182,7 @@ namespace Pelbenor.Models
             }
         }
 
-        private void Popup_Closed(object sender, CommunityToolkit.Maui.Core.PopupClosedEventArgs e)
+        private void SelectSupplier_Closed(object sender, CommunityToolkit.Maui.Core.PopupClosedEventArgs e)
         {
             if (sender is SelectSupplierPage pop) 
             {
